@@ -10,7 +10,7 @@ namespace import_rpu {
     [System.ComponentModel.ToolboxItem(false)]
     public class Service1 : WebService
     {
-        private string connect = "Data Source=salestracker.example;User ID=<db-user>;password=<db-password>;Initial Catalog=salesdb";
+        private string connect = System.Web.Configuration.WebConfigurationManager.ConnectionStrings["salesdb"].ConnectionString;
         public Service1()
         {
         }

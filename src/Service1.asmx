@@ -1,0 +1,1 @@
+<%@ WebService Class="import_rpu.Service1" %>
