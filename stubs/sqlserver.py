@@ -1,4 +1,4 @@
-# Stand-in for SQL Server: answers UpdateData's TDS, prints each stored procedure call.
+# Stand-in for SQL Server: answers UpdateData's TDS and prints each procedure call.
 import io, socketserver, struct
 
 def call(data):

@@ -35,10 +35,10 @@ namespace import_rpu {
             {
                 int recordsAffected = myComm.ExecuteNonQuery();
             }
-            catch
+            finally
             {
+                myConnection.Close();
             }
-            myConnection.Close();
         }
     }
 }
