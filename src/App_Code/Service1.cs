@@ -33,7 +33,7 @@ namespace import_rpu {
             myConnection.Open();
             try
             {
-                int recordsAffected = myComm.ExecuteNonQuery();
+                myComm.ExecuteNonQuery();
             }
             finally
             {
